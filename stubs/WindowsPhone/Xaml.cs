@@ -92,11 +92,12 @@ namespace System.Windows
                 {
                     continue;
                 }
+                var list = property.GetValue(target) as IList;
                 foreach (XElement item in child.Elements())
                 {
                     object value = Create(item, component);
-                    if (property.GetValue(target) is IList)
-                        ((IList)property.GetValue(target)).Add(value);
+                    if (list != null)
+                        list.Add(value);
                     else
                         property.SetValue(target, value);
                 }

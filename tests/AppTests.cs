@@ -30,7 +30,7 @@ namespace IP查询小助手.Tests
 
             Phone.Enter(page, "192.168.1");
             Assert.Equal("", page.textBoxIP.IPAddress);
-            Phone.Type(".10");
+            Phone.Type(".1,-0"); // 数字键盘上的逗号、减号不留在输入框里
             Assert.Equal("192.168.1.10", page.textBoxIP.IPAddress);
         }
 

@@ -150,6 +150,14 @@ namespace IP查询小助手.Controls
             int index = Convert.ToInt32(txtBox.Tag);
 
             if (string.IsNullOrWhiteSpace(txtBox.Text)) return;
+            //数字键盘上的逗号、减号等不是IP地址的一部分，只留下数字
+            string digits = new string(txtBox.Text.Where(c => c >= '0' && c <= '9').ToArray());
+            if (digits != txtBox.Text)
+            {
+                txtBox.Text = digits;
+                txtBox.Select(digits.Length, 0);
+                return;
+            }
             if (int.Parse(txtBox.Text) > 255)
             {
                 txtBox.Text = "255";

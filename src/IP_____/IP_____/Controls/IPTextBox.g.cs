@@ -7,7 +7,7 @@ namespace IP查询小助手.Controls {
         internal System.Windows.Controls.TextBox textBoxNum1;
         internal System.Windows.Controls.TextBlock textBlockDot1;
         internal System.Windows.Controls.TextBox textBoxNum2;
-        internal System.Windows.Controls.TextBlock textBlocDotk2;
+        internal System.Windows.Controls.TextBlock textBlockDot2;
         internal System.Windows.Controls.TextBox textBoxNum3;
         internal System.Windows.Controls.TextBlock textBlockDot3;
         internal System.Windows.Controls.TextBox textBoxNum4;
@@ -25,7 +25,7 @@ namespace IP查询小助手.Controls {
             this.textBoxNum1 = ((System.Windows.Controls.TextBox)(this.FindName("textBoxNum1")));
             this.textBlockDot1 = ((System.Windows.Controls.TextBlock)(this.FindName("textBlockDot1")));
             this.textBoxNum2 = ((System.Windows.Controls.TextBox)(this.FindName("textBoxNum2")));
-            this.textBlocDotk2 = ((System.Windows.Controls.TextBlock)(this.FindName("textBlocDotk2")));
+            this.textBlockDot2 = ((System.Windows.Controls.TextBlock)(this.FindName("textBlockDot2")));
             this.textBoxNum3 = ((System.Windows.Controls.TextBox)(this.FindName("textBoxNum3")));
             this.textBlockDot3 = ((System.Windows.Controls.TextBlock)(this.FindName("textBlockDot3")));
             this.textBoxNum4 = ((System.Windows.Controls.TextBox)(this.FindName("textBoxNum4")));

@@ -135,9 +135,9 @@ namespace IP查询小助手.Controls
         private void PreFocus(int index)
         {
             if (index < 1) return;
-            TextBox nextTxtBox = TxtBoxs[index - 1];
-            nextTxtBox.Focus();
-            nextTxtBox.Select(0, nextTxtBox.Text.Length);
+            TextBox preTxtBox = TxtBoxs[index - 1];
+            preTxtBox.Focus();
+            preTxtBox.Select(0, preTxtBox.Text.Length);
         }
         #endregion
 

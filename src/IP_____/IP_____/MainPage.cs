@@ -55,8 +55,7 @@ namespace IP查询小助手
             //格式化查询结果，过滤掉返回的城市信息IP地址错误:172.16.18.7，请正确输入一个IP地址。
             if (results[1].Length >= 6 && results[1].Substring(0, 6) == "IP地址错误")
             {
-                string[] t = results[1].Split('，');
-                results[1] = t[0];
+                results[1] = results[1].Split('，')[0];
             }
 
             //关闭等待进度条
@@ -71,8 +70,7 @@ namespace IP查询小助手
         // 退出应用程序
         private void ExitItem_Click(object sender, EventArgs e)
         {
-            Microsoft.Xna.Framework.Game mgs = new Microsoft.Xna.Framework.Game();
-            mgs.Exit();
+            new Microsoft.Xna.Framework.Game().Exit();
         }
 
         //显示关于页面

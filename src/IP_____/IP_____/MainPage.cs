@@ -35,9 +35,9 @@ namespace IP查询小助手
                 return;
             }
 
-            IpAddressSearchWebServiceSoapClient Client = new IpAddressSearchWebServiceSoapClient();
-            Client.getCountryCityByIpAsync(ipValue);
-            Client.getCountryCityByIpCompleted += new EventHandler<getCountryCityByIpCompletedEventArgs>(client_getCountryCityByIpCompleted);
+            IpAddressSearchWebServiceSoapClient client = new IpAddressSearchWebServiceSoapClient();
+            client.getCountryCityByIpAsync(ipValue);
+            client.getCountryCityByIpCompleted += new EventHandler<getCountryCityByIpCompletedEventArgs>(client_getCountryCityByIpCompleted);
         }
 
         private void client_getCountryCityByIpCompleted(object sender, getCountryCityByIpCompletedEventArgs e)
